@@ -1,0 +1,56 @@
+using System;
+using System.Data.SqlClient;
+using MakeCodeModel;
+using System.Data;
+namespace MakeCodeDAL
+{
+    /// <summary>
+    /// 查询分析器的DAO
+    /// </summary>
+    public class QueryAnalyzerDAO
+    {
+        public SqlDataReader ExecuteAnySql(string sqlStr, ServerInfo srvInfo, string dbName, out int rows, out string msg)
+        {
+            SqlDataReader reader = null;
+            rows = 0;
+            msg = "";
+            _DBManager db = new _DBManager() { ConnStr = "server=" + srvInfo.ServerName + ";uid=" + srvInfo.LoginId + ";pwd=" + srvInfo.LoginPwd + ";database=" + dbName };
+            if ((sqlStr.ToUpper().IndexOf("UPDATE") > -1) || (sqlStr.ToUpper().IndexOf("DELETE") > -1) || (sqlStr.ToUpper().IndexOf("INSERT") > -1))
+            {
+                rows = db.ExecutUpdate(sqlStr);
+            }
+            else
+            {
+                reader = db.ExecuteQuery(sqlStr);
+            }
+            return reader;
+        }
+
+
+        public DataSet ExecuteAndSqlcommand(string sqlStr, ServerInfo srvInfo, string dbName, out int rows, out string msg)
+        {
+            DataSet ds = null;
+            rows = 0;
+            msg = "";
+            _DBManager db = new _DBManager() { ConnStr = "server=" + srvInfo.ServerName + ";uid=" + srvInfo.LoginId + ";pwd=" + srvInfo.LoginPwd + ";database=" + dbName };
+            if (sqlStr.ToUpper().IndexOf("SELECT") != -1 )
+            {
+                try
+                {
+                    ds = db.ExecuteGetTable(sqlStr);
+                }
+                catch (Exception)
+                {
+                    
+                    throw;
+                }
+            }
+            else
+            {
+                rows = db.ExecutUpdate(sqlStr);
+            }
+            return ds;
+        }
+
+    }
+}
