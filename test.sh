@@ -3,9 +3,9 @@
 # 编译全部项目，在 Xvfb 下用 Mono 运行 xunit 测试，最后一行打印 "N passed, N failed"。
 set -eu
 cd "$(dirname "$0")"
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v pg_ctlcluster >/dev/null; then
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xauth >/dev/null || ! command -v pg_ctlcluster >/dev/null; then
   apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb postgresql >/dev/null
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth postgresql >/dev/null
 fi
 bash stubs/start.sh
 dotnet build MakeCode.sln -nologo -v q
