@@ -44,7 +44,7 @@ class TdsSession
                 if (data == null) break;
                 if (type == 0x12) Send(PreLoginReply());
                 else if (type == 0x10) { if (!Login(data)) break; }
-                else if (type == 0x01) Execute(Encoding.Unicode.GetString(data, BitConverter.ToInt32(data, 0), data.Length - BitConverter.ToInt32(data, 0)), new List<NpgsqlParameter>());
+                else if (type == 0x01) Batch(data);
                 else if (type == 0x03) Rpc(data);
             }
         }
@@ -171,6 +171,13 @@ class TdsSession
     #endregion
 
     #region 执行
+    /// <summary>SQL 批处理：ALL_HEADERS（首个 DWORD 是其总长）之后是 UTF-16LE 文本</summary>
+    void Batch(byte[] d)
+    {
+        int headers = BitConverter.ToInt32(d, 0);
+        Execute(Encoding.Unicode.GetString(d, headers, d.Length - headers), new List<NpgsqlParameter>());
+    }
+
     /// <summary>sp_executesql：第一个参数是语句，第二个是声明，其余是语句的参数</summary>
     void Rpc(byte[] d)
     {

@@ -26,14 +26,15 @@ namespace Common
             foreach (string raw in File.ReadAllLines(path))
             {
                 string line = raw.Trim();
+                int eq = line.IndexOf('=');
                 if (line.StartsWith("[") && line.EndsWith("]"))
                 {
                     currSection = line.Substring(1, line.Length - 2).Trim();
                 }
-                else if (line.IndexOf('=') > 0 && currSection.Equals(section, StringComparison.OrdinalIgnoreCase)
-                    && line.Substring(0, line.IndexOf('=')).Trim().Equals(key, StringComparison.OrdinalIgnoreCase))
+                else if (eq > 0 && currSection.Equals(section, StringComparison.OrdinalIgnoreCase)
+                    && line.Substring(0, eq).Trim().Equals(key, StringComparison.OrdinalIgnoreCase))
                 {
-                    return line.Substring(line.IndexOf('=') + 1).Trim();
+                    return line.Substring(eq + 1).Trim();
                 }
             }
             return def;
