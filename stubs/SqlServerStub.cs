@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using Npgsql;
+using NpgsqlTypes;
 
 int port = int.Parse(args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("STUB_PORT") ?? "1433");
 var listener = new TcpListener(IPAddress.Loopback, port);
@@ -49,6 +50,11 @@ class TdsSession
             }
         }
         catch (IOException) { }
+        catch (Exception e)
+        {
+            // 读不懂的请求只结束这一个连接，监听继续
+            Console.WriteLine("connection closed: " + e);
+        }
         finally
         {
             pg?.Dispose();
@@ -191,25 +197,64 @@ class TdsSession
             pos += 1 + d[pos] * 2 + 1;
             byte type = d[pos++];
             object value;
-            if (type == 0x26)
-            {
-                int len = d[pos + 1];
-                value = len == 0 ? DBNull.Value : len == 8 ? BitConverter.ToInt64(d, pos + 2) : (object)BitConverter.ToInt32(d, pos + 2);
-                pos += 2 + len;
-            }
-            else if (type == 0xE7)
+            NpgsqlDbType dbType;
+            if (type == 0xE7)
             {
                 int len = BitConverter.ToUInt16(d, pos + 7);
                 value = len == 0xFFFF ? DBNull.Value : Encoding.Unicode.GetString(d, pos + 9, len);
+                dbType = NpgsqlDbType.Text;
                 pos += 9 + (len == 0xFFFF ? 0 : len);
             }
             else
             {
-                throw new NotSupportedException("parameter type 0x" + type.ToString("X2"));
+                // INTN、BITN、FLTN、DATETIMN、DECIMALN/NUMERICN：最大长度（小数另有精度、小数位数），然后是值的长度和值
+                byte scale = 0;
+                if (type == 0x6A || type == 0x6C)
+                {
+                    scale = d[pos + 2];
+                    pos += 2;
+                }
+                int len = d[pos + 1];
+                value = FixedValue(type, d, pos + 2, len, scale, out dbType);
+                pos += 2 + len;
             }
-            values.Add(new NpgsqlParameter(name.TrimStart('@'), value));
+            values.Add(new NpgsqlParameter(name.TrimStart('@'), dbType) { Value = value });
         }
         Execute((string)values[0].Value, values.Skip(2).ToList());
+    }
+
+    /// <summary>读一个定长类型的参数值（长度 0 为 NULL），并给出它在 PostgreSQL 中的类型</summary>
+    static object FixedValue(byte type, byte[] d, int at, int len, byte scale, out NpgsqlDbType dbType)
+    {
+        switch (type)
+        {
+            case 0x26:
+                dbType = d[at - 2] == 8 ? NpgsqlDbType.Bigint : NpgsqlDbType.Integer;
+                return len == 0 ? DBNull.Value : len == 8 ? BitConverter.ToInt64(d, at) : BitConverter.ToInt32(d, at);
+            case 0x68:
+                dbType = NpgsqlDbType.Boolean;
+                return len == 0 ? DBNull.Value : d[at] != 0;
+            case 0x6D:
+                dbType = d[at - 2] == 4 ? NpgsqlDbType.Real : NpgsqlDbType.Double;
+                return len == 0 ? DBNull.Value : len == 4 ? BitConverter.ToSingle(d, at) : BitConverter.ToDouble(d, at);
+            case 0x6F:
+                // 自 1900-01-01 起的天数，然后是 1/300 秒数（4 字节的 smalldatetime 为 2 字节天数和 2 字节分钟数）
+                dbType = NpgsqlDbType.Timestamp;
+                if (len == 0) return DBNull.Value;
+                DateTime day = new DateTime(1900, 1, 1);
+                return len == 4 ? day.AddDays(BitConverter.ToUInt16(d, at)).AddMinutes(BitConverter.ToUInt16(d, at + 2))
+                    : day.AddDays(BitConverter.ToInt32(d, at)).AddTicks(BitConverter.ToUInt32(d, at + 4) * 100000L / 3);
+            case 0x6A:
+            case 0x6C:
+                // 符号字节（1 为正），然后是小端序的绝对值
+                dbType = NpgsqlDbType.Numeric;
+                if (len == 0) return DBNull.Value;
+                byte[] magnitude = new byte[16];
+                Array.Copy(d, at + 1, magnitude, 0, len - 1);
+                return new decimal(BitConverter.ToInt32(magnitude, 0), BitConverter.ToInt32(magnitude, 4), BitConverter.ToInt32(magnitude, 8), d[at] == 0, scale);
+            default:
+                throw new NotSupportedException("parameter type 0x" + type.ToString("X2"));
+        }
     }
 
     /// <summary>在 PostgreSQL 上执行，结果集作为行返回，其余语句返回受影响行数，错误作为 SQL Server 错误返回</summary>

@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using MakeCodeBLL;
@@ -79,6 +81,13 @@ namespace MakeCode.Tests
                     Assert.True(reader.Read());
                     Assert.Equal("ink", reader["goodsname"]);
                 }
+                using (SqlDataReader reader = DBManager.ExecuteQueryByParam("SELECT goodsname FROM goods WHERE goodsid = @f * 4 AND @m = -1.25 AND @b AND @t = '2000-01-02 03:04:05' AND @n IS NULL",
+                    new SqlParameter("@f", 0.25), new SqlParameter("@m", -1.25m), new SqlParameter("@b", true), new SqlParameter("@t", new DateTime(2000, 1, 2, 3, 4, 5)), new SqlParameter("@n", DBNull.Value)))
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal("pen", reader["goodsname"]);
+                }
+                Assert.Throws<SqlException>(() => DBManager.ExecuteQueryByParam("SELECT @i", new SqlParameter("@i", SqlDbType.Image) { Value = new byte[1] }));
                 using (SqlDataReader reader = DBManager.ExecuteQuery("SELECT count(*) AS n FROM goods"))
                 {
                     Assert.True(reader.Read());
