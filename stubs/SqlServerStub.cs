@@ -208,14 +208,14 @@ class TdsSession
             else
             {
                 // INTN、BITN、FLTN、DATETIMN、DECIMALN/NUMERICN：最大长度（小数另有精度、小数位数），然后是值的长度和值
-                byte scale = 0;
+                byte maxLen = d[pos], scale = 0;
                 if (type == 0x6A || type == 0x6C)
                 {
                     scale = d[pos + 2];
                     pos += 2;
                 }
                 int len = d[pos + 1];
-                value = FixedValue(type, d, pos + 2, len, scale, out dbType);
+                value = FixedValue(type, d, pos + 2, len, maxLen, scale, out dbType);
                 pos += 2 + len;
             }
             values.Add(new NpgsqlParameter(name.TrimStart('@'), dbType) { Value = value });
@@ -224,18 +224,18 @@ class TdsSession
     }
 
     /// <summary>读一个定长类型的参数值（长度 0 为 NULL），并给出它在 PostgreSQL 中的类型</summary>
-    static object FixedValue(byte type, byte[] d, int at, int len, byte scale, out NpgsqlDbType dbType)
+    static object FixedValue(byte type, byte[] d, int at, int len, byte maxLen, byte scale, out NpgsqlDbType dbType)
     {
         switch (type)
         {
             case 0x26:
-                dbType = d[at - 2] == 8 ? NpgsqlDbType.Bigint : NpgsqlDbType.Integer;
+                dbType = maxLen == 8 ? NpgsqlDbType.Bigint : NpgsqlDbType.Integer;
                 return len == 0 ? DBNull.Value : len == 8 ? BitConverter.ToInt64(d, at) : BitConverter.ToInt32(d, at);
             case 0x68:
                 dbType = NpgsqlDbType.Boolean;
                 return len == 0 ? DBNull.Value : d[at] != 0;
             case 0x6D:
-                dbType = d[at - 2] == 4 ? NpgsqlDbType.Real : NpgsqlDbType.Double;
+                dbType = maxLen == 4 ? NpgsqlDbType.Real : NpgsqlDbType.Double;
                 return len == 0 ? DBNull.Value : len == 4 ? BitConverter.ToSingle(d, at) : BitConverter.ToDouble(d, at);
             case 0x6F:
                 // 自 1900-01-01 起的天数，然后是 1/300 秒数（4 字节的 smalldatetime 为 2 字节天数和 2 字节分钟数）
