@@ -56,6 +56,8 @@ namespace MakeCode.Tests
             Assert.Equal(2, bll.ExecuteAnySqlString("SELECT * FROM goods", server.Info, server.DbName, out rows, out msg).Tables[0].Rows.Count);
             Assert.Null(bll.ExecuteAnySqlString("UPDATE goods SET price = price", server.Info, server.DbName, out rows, out msg));
             Assert.Equal(2, rows);
+            Assert.Null(bll.ExecuteAnySqlString("UPDATE goods SET price = price WHERE goodsname <> 'preselected'", server.Info, server.DbName, out rows, out msg));
+            Assert.Equal(2, rows);
             SqlException e = Assert.Throws<SqlException>(() => bll.ExecuteAnySqlString("SELECT * FROM nothing", server.Info, server.DbName, out rows, out msg));
             Assert.Contains("\"nothing\" does not exist", e.Errors[0].Message);
 
@@ -63,6 +65,11 @@ namespace MakeCode.Tests
             {
                 Assert.True(reader.Read());
                 Assert.Equal("ink", reader["goodsname"]);
+            }
+            using (SqlDataReader reader = new QueryAnalyzerDAO().ExecuteAnySql("SELECT count(*) AS updates FROM goods", server.Info, server.DbName, out rows, out msg))
+            {
+                Assert.True(reader.Read());
+                Assert.Equal(2L, reader["updates"]);
             }
             Assert.Null(new QueryAnalyzerDAO().ExecuteAnySql("DELETE FROM goods WHERE goodsid = 0", server.Info, server.DbName, out rows, out msg));
             Assert.Equal(0, rows);

@@ -21,7 +21,7 @@ namespace MakeCodeDAL
             string msg = "";
             try
             {
-                db.ExecuteQuery(sqlStr);
+                db.ExecuteQuery(sqlStr).Close();
                 msg = "连接成功！";
             }
             catch (Exception e)

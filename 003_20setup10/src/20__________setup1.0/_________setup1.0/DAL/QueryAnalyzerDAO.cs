@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using MakeCodeModel;
 using System.Data;
+using System.Text.RegularExpressions;
 namespace MakeCodeDAL
 {
     /// <summary>
@@ -15,7 +16,7 @@ namespace MakeCodeDAL
             rows = 0;
             msg = "";
             _DBManager db = new _DBManager() { ConnStr = "server=" + srvInfo.ServerName + ";uid=" + srvInfo.LoginId + ";pwd=" + srvInfo.LoginPwd + ";database=" + dbName };
-            if ((sqlStr.ToUpper().IndexOf("UPDATE") > -1) || (sqlStr.ToUpper().IndexOf("DELETE") > -1) || (sqlStr.ToUpper().IndexOf("INSERT") > -1))
+            if (Regex.IsMatch(sqlStr, @"\b(UPDATE|DELETE|INSERT)\b", RegexOptions.IgnoreCase))
             {
                 rows = db.ExecutUpdate(sqlStr);
             }
@@ -33,7 +34,7 @@ namespace MakeCodeDAL
             rows = 0;
             msg = "";
             _DBManager db = new _DBManager() { ConnStr = "server=" + srvInfo.ServerName + ";uid=" + srvInfo.LoginId + ";pwd=" + srvInfo.LoginPwd + ";database=" + dbName };
-            if (sqlStr.ToUpper().IndexOf("SELECT") != -1 )
+            if (Regex.IsMatch(sqlStr, @"\bSELECT\b", RegexOptions.IgnoreCase))
             {
                 try
                 {
