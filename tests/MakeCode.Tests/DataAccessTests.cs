@@ -39,7 +39,7 @@ namespace MakeCode.Tests
             Assert.Equal("varchar", cols["goodsname"].ColumType);
             Assert.Equal(new[] { "goodsid" }, cols.Values.Where(c => c.IsFk).Select(c => c.Name));
             Assert.True(new ColumBLL().isFk(server.Info, server.DbName, "category", "catid"));
-            Assert.False(new ColumBLL().isFk(server.Info, server.DbName, "category", "catname"));
+            Assert.False(new ColumBLL().isFk(server.Info, server.DbName, "category", "cat_name"));
 
             DataTypeBLL types = new DataTypeBLL();
             Assert.Equal("int", types.GetTypeInfoById(56).Name);

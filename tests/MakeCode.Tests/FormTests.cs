@@ -1,10 +1,12 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using MakeCodeDAL;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace MakeCode.Tests
@@ -74,6 +76,22 @@ namespace MakeCode.Tests
             return File.ReadAllText(Path.Combine(new[] { outDir, "Shop" }.Concat(path).ToArray()));
         }
 
+        /// <summary>
+        /// 编译生成的 Model、DAL、BLL
+        /// </summary>
+        System.Reflection.Assembly CompileSolution()
+        {
+            string[] files = new[] { "ShopModel", "ShopDAL", "ShopBLL" }.SelectMany(d => Directory.GetFiles(Path.Combine(outDir, "Shop", d), "*.cs")).ToArray();
+            CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromFile(new CompilerParameters(new[] { "System.dll", "System.Data.dll" }), files);
+            Assert.False(built.Errors.HasErrors, string.Join("\n", built.Errors.Cast<CompilerError>()));
+            return built.CompiledAssembly;
+        }
+
+        static dynamic Call(Type type, string method, object arg)
+        {
+            return type.GetMethod(method).Invoke(null, new[] { arg });
+        }
+
         [Fact]
         public void ConnectMakesTheServerCurrentOnlyWhenTheTestSucceeds()
         {
@@ -103,7 +121,7 @@ namespace MakeCode.Tests
             });
             Assert.Equal(new[] { "项目创建完成！是否打开项目目录？" }, messages);
             Assert.Contains("public class goodsInfo", Read("ShopModel", "goodsInfo.cs"));
-            Assert.Contains("public static categoryInfo GetcategoryInfoById(int Catid)", Read("ShopDAL", "categoryDAL.cs"));
+            Assert.Contains("public static categoryInfo GetcategoryInfoById(string Catid)", Read("ShopDAL", "categoryDAL.cs"));
             Assert.Contains("namespace Shop.BLL", Read("ShopBLL", "goodsBLL.cs"));
             Assert.Contains("database=" + server.DbName, Read("ShopDAL", "DBManager.cs"));
             Assert.Contains("<Compile Include=\"DBManager.cs\" />", Read("ShopDAL", "ShopDAL.csproj"));
@@ -112,7 +130,21 @@ namespace MakeCode.Tests
             Assert.Contains("Format Version 9.00", sln);
             Assert.Contains("\"ShopModel\\ShopModel.csproj\"", sln);
             Assert.Contains("\"ShopBLL\\ShopBLL.csproj\"", sln);
+            Assert.Contains("Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"ShopDAL\"", sln);
             Assert.DoesNotContain("WebsiteProperties", sln);
+
+            // 生成的代码：读出 bit 列与 NULL 的 int 列，按字符串主键读、改、删
+            System.Reflection.Assembly built = CompileSolution();
+            dynamic goods = Call(built.GetType("Shop.BLL.goodsBLL"), "GetgoodsInfoList", "");
+            Assert.Equal(1, goods[0].Sold + goods[1].Sold);
+            Type category = built.GetType("Shop.BLL.categoryBLL");
+            dynamic cat = Call(category, "GetcategoryInfoById", "c1");
+            Assert.Equal(new object[] { "pens", 0 }, new object[] { cat.Cat_name, cat.Sort });
+            cat.Cat_name = "inks";
+            Assert.True(Call(category, "UpdatecategoryInfo", cat));
+            Assert.Equal("inks", Call(category, "GetcategoryInfoById", "c1").Cat_name);
+            Assert.True(Call(category, "DeletecategoryInfo", cat));
+            Assert.Null(Call(category, "GetcategoryInfoById", "c1"));
         }
 
         [Fact]

@@ -39,7 +39,7 @@ namespace MakeCode.Tests
         {
             string marked = Dal("Shop", Columns(new[] { "_name", "string", "Name", "否" }, new[] { "_id", "int", "Id", "是" }));
             Assert.Contains("GetgoodsInfoById(int Id)", marked);
-            Assert.Contains("DELETE FROM goods WHERE id=\" + info.Id", marked);
+            Assert.Contains("DELETE FROM goods WHERE id=@id\";", marked);
             Assert.Contains("INSERT INTO goods VALUES (@_name)", marked);
 
             string unmarked = Dal("Shop", Columns(new[] { "_name", "string", "Name", "否" }, new[] { "_id", "int", "Id", "否" }));
@@ -51,9 +51,9 @@ namespace MakeCode.Tests
         {
             string code = Dal("Shop", Columns(new[] { "_a", "int", "A", "是" }, new[] { "_b", "double", "B", "否" },
                 new[] { "_c", "float", "C", "否" }, new[] { "_d", "string", "D", "否" }));
-            Assert.Contains("info.A=int.Parse(reader[\"A\"].ToString());", code);
-            Assert.Contains("info.B=double.Parse(reader[\"B\"].ToString());", code);
-            Assert.Contains("info.C=float.Parse(reader[\"C\"].ToString());", code);
+            Assert.Contains("info.A=reader[\"A\"] is DBNull ? 0 : Convert.ToInt32(reader[\"A\"]);", code);
+            Assert.Contains("info.B=reader[\"B\"] is DBNull ? 0 : Convert.ToDouble(reader[\"B\"]);", code);
+            Assert.Contains("info.C=reader[\"C\"] is DBNull ? 0 : Convert.ToSingle(reader[\"C\"]);", code);
             Assert.Contains("info.D=reader[\"D\"].ToString();", code);
         }
 

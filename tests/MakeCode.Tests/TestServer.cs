@@ -13,7 +13,8 @@ using Xunit;
 namespace MakeCode.Tests
 {
     /// <summary>
-    /// 为测试建的数据库（在 SQL Server 替身上）：goods 的主键在第一列，category 的主键在第二列
+    /// 为测试建的数据库（在 SQL Server 替身上）：goods 的主键在第一列，category 的主键在第二列（字符串），
+    /// category 的 sort 为 NULL；sold 用 PostgreSQL 的 boolean，替身把它当作 bit 返回
     /// </summary>
     public class TestServer : IDisposable
     {
@@ -24,9 +25,10 @@ namespace MakeCode.Tests
         public TestServer()
         {
             Run("CREATE DATABASE " + DbName, "master");
-            Run("CREATE TABLE Goods (GoodsId int PRIMARY KEY, GoodsName varchar(50), Price money);" +
-                "CREATE TABLE Category (CatName varchar(20), CatId int PRIMARY KEY);" +
-                "INSERT INTO Goods VALUES (1, 'pen', 2.5), (2, 'ink', 8)", DbName);
+            Run("CREATE TABLE Goods (GoodsId int PRIMARY KEY, GoodsName varchar(50), Price money, Sold boolean);" +
+                "CREATE TABLE Category (Cat_Name varchar(20), CatId varchar(10) PRIMARY KEY, Sort int);" +
+                "INSERT INTO Goods VALUES (1, 'pen', 2.5, false), (2, 'ink', 8, true);" +
+                "INSERT INTO Category VALUES ('pens', 'c1', NULL)", DbName);
         }
 
         public static string ConnStr(string db, string pwd = Pwd)

@@ -21,6 +21,7 @@ namespace MakeCode
             NewProjectForm frm = new NewProjectForm();
             frm.mainFrm = this;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         /// <summary>

@@ -376,6 +376,7 @@ namespace MakeCode
             }
             StreamReader aSReader = new StreamReader(AppDomain.CurrentDomain.BaseDirectory + "\\AsInfo\\AsInfo.dat");
             string aSInfo = aSReader.ReadToEnd();
+            aSReader.Close();
             //创建映射层目录
             DirectoryInfo modeldir = dir.CreateSubdirectory(type.Firstnamespace + "Model");
             modeldir.CreateSubdirectory("Properties");
@@ -397,7 +398,6 @@ namespace MakeCode
             StreamWriter swBllFile = new StreamWriter(path + "\\" + type.Name + "\\" + type.Firstnamespace + "BLL\\Properties\\AssemblyInfo.cs", false, Encoding.Default);
             swBllFile.Write(aSInfo.Replace("projguid" , bllguid.ToString()));
             swBllFile.Close();
-            aSReader.Close();
         }
 
         /// <summary>

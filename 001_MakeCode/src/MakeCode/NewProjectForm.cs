@@ -38,6 +38,7 @@ namespace MakeCode
             frm.path = txtPath.Text;
             frm.projectType = rdoWeb.Checked ? "web" : (rdoWinform.Checked ? "winform" : "");
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         /// <summary>

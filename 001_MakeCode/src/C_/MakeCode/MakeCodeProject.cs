@@ -152,7 +152,7 @@ namespace MakeCode
                 Rel(1) + Tab(2) + "/// <param name=\"where\">条件</param>" +
                 Rel(1) + Tab(2) + "/// <returns>结果集</returns>" +
 
-                Rel(1) + Tab(2) + "public static SqlDataReader Get" + type.TabName + "Info(string where)" +
+                Rel(1) + Tab(2) + "public static SqlDataReader Get" + type.TabName + "Info(string where, params object[] param)" +
                 Rel(1) + Tab(2) + "{" +
 
                  Rel(1) + Tab(3) + "string sqlStr = \"SELECT * FROM " + type.TabName + " where \";" +
@@ -168,7 +168,7 @@ namespace MakeCode
                     Rel(1) + Tab(3) + "SqlDataReader reader = null;" +
                     Rel(1) + Tab(3) + "try" +
                     Rel(1) + Tab(3) + "{" +
-                    Rel(1) + Tab(4) + "reader = DBManager.ExecuteQuery(sqlStr);" +
+                    Rel(1) + Tab(4) + "reader = DBManager.ExecuteQuery(sqlStr, param);" +
                     Rel(1) + Tab(3) + "}" +
                     Rel(1) + Tab(3) + "catch(Exception ex)" +
                     Rel(1) + Tab(3) + "{" +
@@ -186,20 +186,20 @@ namespace MakeCode
                 Rel(1) + Tab(2) + "/// 获取所有信息集合" +
                 Rel(1) + Tab(2) + "/// </summary>" +
                 Rel(1) + Tab(2) + "/// <returns>List集合</returns>" +
-                Rel(1) + Tab(2) + "public static List<" + type.TabName + "Info> Get" + type.TabName + "InfoList(string where)" +
+                Rel(1) + Tab(2) + "public static List<" + type.TabName + "Info> Get" + type.TabName + "InfoList(string where, params object[] param)" +
                 Rel(1) + Tab(2) + "{" +
                 Rel(1) + Tab(3) + "List<" + type.TabName + "Info> infoList = new List<" + type.TabName + "Info>();" +
                 Rel(2) + Tab(3) + "SqlDataReader reader = null;" +
                 Rel(1) + Tab(3) + "try" +
                 Rel(1) + Tab(3) + "{" +
-                Rel(1) + Tab(4) + "reader = Get" + type.TabName + "Info(where);" +
+                Rel(1) + Tab(4) + "reader = Get" + type.TabName + "Info(where, param);" +
                 Rel(1) + Tab(3) + "}" +
                 Rel(1) + Tab(3) + "catch (Exception)" +
                 Rel(1) + Tab(3) + "{" +
                 Rel(1) + Tab(4) + "throw;" +
                 Rel(1) + Tab(3) + "}" +
 
-                Rel(2) + Tab(3) + "while (reader.Read())" +
+                Rel(2) + Tab(3) + "try" + Rel(1) + Tab(3) + "{" + Rel(1) + Tab(3) + "while (reader.Read())" +
                 Rel(1) + Tab(3) + "{" +
                 Rel(1) + Tab(4) + type.TabName + "Info info = new " + type.TabName + "Info();");
             #region 属性片断
@@ -207,15 +207,15 @@ namespace MakeCode
             {
                 if (tableType[i].Equals("int"))
                 {
-                    code.Append(Rel(1) + Tab(4) + "info." + codeName[i] + "=int.Parse(reader[\"" + codeName[i] + "\"].ToString());");
+                    code.Append(Rel(1) + Tab(4) + "info." + codeName[i] + "=reader[\"" + codeName[i] + "\"] is DBNull ? 0 : Convert.ToInt32(reader[\"" + codeName[i] + "\"]);");
                 }
                 else if (tableType[i].Equals("double"))
                 {
-                    code.Append(Rel(1) + Tab(4) + "info." + codeName[i] + "=double.Parse(reader[\"" + codeName[i] + "\"].ToString());");
+                    code.Append(Rel(1) + Tab(4) + "info." + codeName[i] + "=reader[\"" + codeName[i] + "\"] is DBNull ? 0 : Convert.ToDouble(reader[\"" + codeName[i] + "\"]);");
                 }
                 else if (tableType[i].Equals("float"))
                 {
-                    code.Append(Rel(1) + Tab(4) + "info." + codeName[i] + "=float.Parse(reader[\"" + codeName[i] + "\"].ToString());");
+                    code.Append(Rel(1) + Tab(4) + "info." + codeName[i] + "=reader[\"" + codeName[i] + "\"] is DBNull ? 0 : Convert.ToSingle(reader[\"" + codeName[i] + "\"]);");
                 }
                 else
                 {
@@ -227,7 +227,7 @@ namespace MakeCode
             code.Append(
                 Rel(1) + Tab(4) + "infoList.Add(info);" +
                 Rel(1) + Tab(3) + "}" +
-                Rel(1) + Tab(3) + "reader.Close();" +
+                Rel(1) + Tab(3) + "}" + Rel(1) + Tab(3) + "finally" + Rel(1) + Tab(3) + "{" + Rel(1) + Tab(4) + "reader.Close();" + Rel(1) + Tab(3) + "}" +
                 Rel(1) + Tab(3) + "return infoList;" +
                 Rel(1) + Tab(2) + "}"
                 );
@@ -242,8 +242,8 @@ namespace MakeCode
 
                    Rel(1) + Tab(2) + "public static " + type.TabName + "Info Get" + type.TabName + "InfoById(" + tableType[mainIndex] + " " + codeName[mainIndex] + ")" +
                    Rel(1) + Tab(2) + "{" +
-                   Rel(1) + Tab(3) + "string strWhere = \"" + tableName[mainIndex].Replace("_", "") + " =\" + " + codeName[mainIndex] + ";" +
-                   Rel(1) + Tab(3) + "List<" + type.TabName + "Info> list = Get" + type.TabName + "InfoList(strWhere);" +
+                   Rel(1) + Tab(3) + "string strWhere = \"" + tableName[mainIndex].Substring(1) + " =@" + tableName[mainIndex].Substring(1) + "\";" +
+                   Rel(1) + Tab(3) + "List<" + type.TabName + "Info> list = Get" + type.TabName + "InfoList(strWhere, new SqlParameter(\"@" + tableName[mainIndex].Substring(1) + "\", " + codeName[mainIndex] + "));" +
                    Rel(1) + Tab(3) + "if (list.Count > 0)" +
                    Rel(1) + Tab(3) + "return list[0];" +
                    Rel(1) + Tab(3) + "return null;" +
@@ -326,8 +326,8 @@ namespace MakeCode
                 Rel(1) + Tab(2) + "{" +
 
                                     Rel(1) + Tab(3) + "bool rst = false;" +
-                                    Rel(1) + Tab(3) + "string sqlStr = \"DELETE FROM " + type.TabName + " WHERE " + tableName[mainIndex].Substring(1) + "=\" + info." + codeName[mainIndex] + ";");
-            code.Append(Rel(1) + Tab(3) + "int rows = DBManager.ExecuteUpdate(sqlStr);");
+                                    Rel(1) + Tab(3) + "string sqlStr = \"DELETE FROM " + type.TabName + " WHERE " + tableName[mainIndex].Substring(1) + "=@" + tableName[mainIndex].Substring(1) + "\";");
+            code.Append(Rel(1) + Tab(3) + "int rows = DBManager.ExecuteUpdate(sqlStr, new SqlParameter(\"@" + tableName[mainIndex].Substring(1) + "\", info." + codeName[mainIndex] + "));");
             code.Append(Rel(1) + Tab(3) + "if (rows>0)" +
                                     Rel(1) + Tab(3) + "{" +
                                         Rel(1) + Tab(4) + "rst = true;" +
@@ -361,16 +361,16 @@ namespace MakeCode
             {
                 if (valCount1 == 0 && i != mainIndex)
                 {
-                    sqlstr1 += tableName[i].Replace("_", "") + "=@" + tableName[i];
+                    sqlstr1 += tableName[i].Substring(1) + "=@" + tableName[i];
                     valCount1++;
                 }
                 else if (valCount1 > 0 && i != mainIndex)
                 {
-                    sqlstr1 += ", " + tableName[i].Replace("_", "") + "=@" + tableName[i];
+                    sqlstr1 += ", " + tableName[i].Substring(1) + "=@" + tableName[i];
                     valCount1++;
                 }
             }
-            sqlstr1 += "  WHERE " + tableName[mainIndex].Substring(1) + "=\"+info." + codeName[mainIndex];
+            sqlstr1 += "  WHERE " + tableName[mainIndex].Substring(1) + "=@" + tableName[mainIndex].Substring(1) + "\"";
             code.Append(Rel(1) +
                   Tab(3) + "string sql=\"" + sqlstr1 + ";");
             string vals1 = "";
@@ -389,7 +389,7 @@ namespace MakeCode
                 }
             }
             #endregion
-            code.Append(Rel(1) + Tab(3) + "int rst = DBManager.ExecuteUpdate(sql, new object[] { " + vals1 + " });");
+            code.Append(Rel(1) + Tab(3) + "int rst = DBManager.ExecuteUpdate(sql, new object[] { " + vals1 + ",new SqlParameter(\"@" + tableName[mainIndex].Substring(1) + "\",info." + codeName[mainIndex] + ") });");
             code.Append(
                         Rel(1) + Tab(3) + "if(rst>0)" +
                         Rel(1) + Tab(3) + "{ " +
@@ -426,7 +426,7 @@ namespace MakeCode
                     "using " + type.Firstnamespace + ".Model;" + Rel(1) +
                     "using  " + type.Firstnamespace + ".DAL;" + Rel(2));
 
-            if (type.Snamespace.Length > 0)
+            if (type.Firstnamespace.Length > 0)
                 code.Append("namespace " + type.Firstnamespace + "." + type.Snamespace + Rel(1) + "{" + Rel(1));
             else
                 code.Append("namespace " + type.Snamespace + Rel(1) + "{" + Rel(2));
@@ -720,7 +720,7 @@ namespace MakeCode
                        Rel(1) + Tab(3) + "cmd.Connection.Open();" +
                        Rel(1) + Tab(3) + "try" +
                        Rel(1) + Tab(3) + "{" +
-                       Rel(1) + Tab(4) + "return cmd.ExecuteReader();" +
+                       Rel(1) + Tab(4) + "return cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);" +
                        Rel(1) + Tab(3) + "}" +
                        Rel(1) + Tab(3) + "catch" +
                        Rel(1) + Tab(3) + "{" +
@@ -755,7 +755,7 @@ namespace MakeCode
                 slnStr = "Microsoft Visual Studio Solution File, Format Version 10.00" + Rel(1) + "# Visual Studio 2008";
             }
             CreateUIProject(SolutionName, projType, projectName);//创建web项目 并拷贝文件； 
-            Guid type = Guid.NewGuid();
+            Guid type = new Guid("FAE04EC0-301F-11D3-BF4B-00C04F79EFBC");//C# 项目
             string projsStr =
                 Rel(1) + "Project(\"{" + type.ToString().ToUpper() + "}\") = \"" + projectName + "Model\", \"" + projectName + "Model\\" + projectName + "Model.csproj\", \"{" + modelGuid.ToString().ToUpper() + "}\""
                     + Rel(1) + "EndProject"
