@@ -142,6 +142,8 @@ namespace MakeCode
                     break;
                 }
             }
+            //主键的列名
+            string keyName = tableName[mainIndex].Substring(1);
             #endregion
 
             #region 取得指定数据
@@ -242,8 +244,8 @@ namespace MakeCode
 
                    Rel(1) + Tab(2) + "public static " + type.TabName + "Info Get" + type.TabName + "InfoById(" + tableType[mainIndex] + " " + codeName[mainIndex] + ")" +
                    Rel(1) + Tab(2) + "{" +
-                   Rel(1) + Tab(3) + "string strWhere = \"" + tableName[mainIndex].Substring(1) + " =@" + tableName[mainIndex].Substring(1) + "\";" +
-                   Rel(1) + Tab(3) + "List<" + type.TabName + "Info> list = Get" + type.TabName + "InfoList(strWhere, new SqlParameter(\"@" + tableName[mainIndex].Substring(1) + "\", " + codeName[mainIndex] + "));" +
+                   Rel(1) + Tab(3) + "string strWhere = \"" + keyName + " =@" + keyName + "\";" +
+                   Rel(1) + Tab(3) + "List<" + type.TabName + "Info> list = Get" + type.TabName + "InfoList(strWhere, new SqlParameter(\"@" + keyName + "\", " + codeName[mainIndex] + "));" +
                    Rel(1) + Tab(3) + "if (list.Count > 0)" +
                    Rel(1) + Tab(3) + "return list[0];" +
                    Rel(1) + Tab(3) + "return null;" +
@@ -326,8 +328,8 @@ namespace MakeCode
                 Rel(1) + Tab(2) + "{" +
 
                                     Rel(1) + Tab(3) + "bool rst = false;" +
-                                    Rel(1) + Tab(3) + "string sqlStr = \"DELETE FROM " + type.TabName + " WHERE " + tableName[mainIndex].Substring(1) + "=@" + tableName[mainIndex].Substring(1) + "\";");
-            code.Append(Rel(1) + Tab(3) + "int rows = DBManager.ExecuteUpdate(sqlStr, new SqlParameter(\"@" + tableName[mainIndex].Substring(1) + "\", info." + codeName[mainIndex] + "));");
+                                    Rel(1) + Tab(3) + "string sqlStr = \"DELETE FROM " + type.TabName + " WHERE " + keyName + "=@" + keyName + "\";");
+            code.Append(Rel(1) + Tab(3) + "int rows = DBManager.ExecuteUpdate(sqlStr, new SqlParameter(\"@" + keyName + "\", info." + codeName[mainIndex] + "));");
             code.Append(Rel(1) + Tab(3) + "if (rows>0)" +
                                     Rel(1) + Tab(3) + "{" +
                                         Rel(1) + Tab(4) + "rst = true;" +
@@ -370,7 +372,7 @@ namespace MakeCode
                     valCount1++;
                 }
             }
-            sqlstr1 += "  WHERE " + tableName[mainIndex].Substring(1) + "=@" + tableName[mainIndex].Substring(1) + "\"";
+            sqlstr1 += "  WHERE " + keyName + "=@" + keyName + "\"";
             code.Append(Rel(1) +
                   Tab(3) + "string sql=\"" + sqlstr1 + ";");
             string vals1 = "";
@@ -389,7 +391,7 @@ namespace MakeCode
                 }
             }
             #endregion
-            code.Append(Rel(1) + Tab(3) + "int rst = DBManager.ExecuteUpdate(sql, new object[] { " + vals1 + ",new SqlParameter(\"@" + tableName[mainIndex].Substring(1) + "\",info." + codeName[mainIndex] + ") });");
+            code.Append(Rel(1) + Tab(3) + "int rst = DBManager.ExecuteUpdate(sql, new object[] { " + vals1 + ",new SqlParameter(\"@" + keyName + "\",info." + codeName[mainIndex] + ") });");
             code.Append(
                         Rel(1) + Tab(3) + "if(rst>0)" +
                         Rel(1) + Tab(3) + "{ " +
