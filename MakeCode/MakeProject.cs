@@ -37,24 +37,23 @@ namespace MakeCode
                  "\t/// 日期：" + DateTime.Now.ToString("yyyy年MM月dd日 hh:mm:ss") + Rel(1) +
                  "\t/// </summary>" + Rel(1));
 
-            string className = type.CalssName + Rel(1);
-            code.Append(Tab(1) + "public class " + className.Substring(0, 1) + className.Substring(1) + Tab(1) + "{" + Rel(1));
+            code.Append(Tab(1) + "public class " + type.CalssName + Rel(1) + Tab(1) + "{" + Rel(1));
 
 
             #endregion
 
             #region 属性片断
-            string tabName = "";
+            string fieldName = "";
             string codeName = "";
-            string tabType = "";
+            string fieldType = "";
             string chaName = "";
             for (int i = 0; i < table.Rows.Count; i++)
             {
-                tabName = table.Rows[i].ItemArray[0].ToString();
+                fieldName = table.Rows[i].ItemArray[0].ToString();
                 codeName = table.Rows[i].ItemArray[2].ToString();
-                tabType = table.Rows[i].ItemArray[1].ToString();
+                fieldType = table.Rows[i].ItemArray[1].ToString();
                 chaName = table.Rows[i].ItemArray[3].ToString();
-                code.Append(Tab(2) + "private " + tabType + " " + tabName + ";");//添加图标 创建变量
+                code.Append(Tab(2) + "private " + fieldType + " " + fieldName + ";");//添加图标 创建变量
 
                 //属性部分
 
@@ -62,10 +61,10 @@ namespace MakeCode
                     Rel(1) + Tab(2) + "/// <summary>" +
                     Rel(1) + Tab(2) + "/// " + chaName +
                     Rel(1) + Tab(2) + "/// </summary>" +
-                    Rel(1) + Tab(2) + "public " + tabType + " " + codeName +
+                    Rel(1) + Tab(2) + "public " + fieldType + " " + codeName +
                     Rel(1) + Tab(2) + "{" +
-                        Rel(1) + Tab(3) + "get { return " + tabName + "; }" +
-                        Rel(1) + Tab(3) + "set { " + tabName + " = value; }" +
+                        Rel(1) + Tab(3) + "get { return " + fieldName + "; }" +
+                        Rel(1) + Tab(3) + "set { " + fieldName + " = value; }" +
                     Rel(1) + Tab(2) + "}");
 
                 #endregion
@@ -109,24 +108,23 @@ namespace MakeCode
                     "\t/// 日期：" + DateTime.Now.ToString("yyyy年MM月dd日 hh:mm:ss") + Rel(1) +
                     "\t/// </summary>" + Rel(1));
 
-            string calssName = type.CalssName + Rel(1);
-            code.Append(Tab(1) + "public class " + calssName.Substring(0, 1) + calssName.Substring(1) + Tab(1) + "{" + "\r\n");
+            code.Append(Tab(1) + "public class " + type.CalssName + Rel(1) + Tab(1) + "{" + "\r\n");
 
 
             #region 属性片断
-            string[] tableName = new string[tables.Rows.Count];
-            string[] tableIco = new string[tables.Rows.Count];
+            string[] fieldName = new string[tables.Rows.Count];
+            string[] isPk = new string[tables.Rows.Count];
             string[] codeName = new string[tables.Rows.Count];
-            string[] tableType = new string[tables.Rows.Count];
+            string[] fieldType = new string[tables.Rows.Count];
             string[] chaName = new string[tables.Rows.Count];
 
             for (int i = 0; i < tables.Rows.Count; i++)
             {
-                tableName[i] = tables.Rows[i].ItemArray[0].ToString();
-                tableType[i] = tables.Rows[i].ItemArray[1].ToString();
+                fieldName[i] = tables.Rows[i].ItemArray[0].ToString();
+                fieldType[i] = tables.Rows[i].ItemArray[1].ToString();
                 codeName[i] = tables.Rows[i].ItemArray[2].ToString();
                 chaName[i] = tables.Rows[i].ItemArray[3].ToString();
-                tableIco[i] = tables.Rows[i].ItemArray[4].ToString();
+                isPk[i] = tables.Rows[i].ItemArray[4].ToString();
             }
 
             #endregion
@@ -134,16 +132,16 @@ namespace MakeCode
             #region 获取主键
             //主键
             int mainIndex = 0;
-            for (int i = 0; i < tableIco.Length; i++)
+            for (int i = 0; i < isPk.Length; i++)
             {
-                if (tableIco[i].Equals("是"))
+                if (isPk[i].Equals("是"))
                 {
                     mainIndex = i;
                     break;
                 }
             }
             //主键的列名
-            string keyName = tableName[mainIndex].Substring(1);
+            string keyName = fieldName[mainIndex].Substring(1);
             #endregion
 
             #region 取得指定数据
@@ -207,15 +205,15 @@ namespace MakeCode
             #region 属性片断
             for (int i = 0; i < chaName.Length; i++)
             {
-                if (tableType[i].Equals("int"))
+                if (fieldType[i].Equals("int"))
                 {
                     code.Append(Rel(1) + Tab(4) + "info." + codeName[i] + "=reader[\"" + codeName[i] + "\"] is DBNull ? 0 : Convert.ToInt32(reader[\"" + codeName[i] + "\"]);");
                 }
-                else if (tableType[i].Equals("double"))
+                else if (fieldType[i].Equals("double"))
                 {
                     code.Append(Rel(1) + Tab(4) + "info." + codeName[i] + "=reader[\"" + codeName[i] + "\"] is DBNull ? 0 : Convert.ToDouble(reader[\"" + codeName[i] + "\"]);");
                 }
-                else if (tableType[i].Equals("float"))
+                else if (fieldType[i].Equals("float"))
                 {
                     code.Append(Rel(1) + Tab(4) + "info." + codeName[i] + "=reader[\"" + codeName[i] + "\"] is DBNull ? 0 : Convert.ToSingle(reader[\"" + codeName[i] + "\"]);");
                 }
@@ -242,7 +240,7 @@ namespace MakeCode
                    Rel(1) + Tab(2) + "/// <param name=\"" + codeName[mainIndex] + "\">主键</param>" +
                    Rel(1) + Tab(2) + "/// </summary>" +
 
-                   Rel(1) + Tab(2) + "public static " + type.TabName + "Info Get" + type.TabName + "InfoById(" + tableType[mainIndex] + " " + codeName[mainIndex] + ")" +
+                   Rel(1) + Tab(2) + "public static " + type.TabName + "Info Get" + type.TabName + "InfoById(" + fieldType[mainIndex] + " " + codeName[mainIndex] + ")" +
                    Rel(1) + Tab(2) + "{" +
                    Rel(1) + Tab(3) + "string strWhere = \"" + keyName + " =@" + keyName + "\";" +
                    Rel(1) + Tab(3) + "List<" + type.TabName + "Info> list = Get" + type.TabName + "InfoList(strWhere, new SqlParameter(\"@" + keyName + "\", " + codeName[mainIndex] + "));" +
@@ -259,28 +257,28 @@ namespace MakeCode
                 Rel(1) + Tab(2) + "/// <param name=\"info\">数据表实体对象</param>" +
                 Rel(1) + Tab(2) + "public static bool Add" + type.TabName + "(" + type.TabName + "Info info)" +
                 Rel(1) + Tab(2) + "{");
-            for (int i = 0; i < tableName.Length; i++)
+            for (int i = 0; i < fieldName.Length; i++)
             {
                 if (i != mainIndex)
                 {
                     code.Append(Rel(1) +
-                                Tab(3) + tableType[i] + " " + tableName[i] + " = info." + codeName[i] + ";");
+                                Tab(3) + fieldType[i] + " " + fieldName[i] + " = info." + codeName[i] + ";");
                 }
             }
             #region 拼接SQL语句
             String sqlstr = "INSERT INTO " + type.TabName + " VALUES (";
             int valCount = 0;
 
-            for (int i = 0; i < tableName.Length; i++)
+            for (int i = 0; i < fieldName.Length; i++)
             {
                 if (valCount == 0 && i != mainIndex)
                 {
-                    sqlstr += "@" + tableName[i];
+                    sqlstr += "@" + fieldName[i];
                     valCount++;
                 }
                 else if (valCount > 0 && i != mainIndex)
                 {
-                    sqlstr += ",@" + tableName[i];
+                    sqlstr += ",@" + fieldName[i];
                     valCount++;
                 }
             }
@@ -289,16 +287,16 @@ namespace MakeCode
                   Tab(3) + "string sql=\"" + sqlstr + "\";");
             string vals = "";
             valCount = 0;
-            for (int i = 0; i < tableName.Length; i++)
+            for (int i = 0; i < fieldName.Length; i++)
             {
                 if (valCount == 0 && i != mainIndex)
                 {
-                    vals += "new SqlParameter(\"@" + tableName[i] + "\"," + tableName[i] + ")";
+                    vals += "new SqlParameter(\"@" + fieldName[i] + "\"," + fieldName[i] + ")";
                     valCount++;
                 }
                 else if (valCount > 0 && i != mainIndex)
                 {
-                    vals += ",new SqlParameter(\"@" + tableName[i] + "\"," + tableName[i] + ")";
+                    vals += ",new SqlParameter(\"@" + fieldName[i] + "\"," + fieldName[i] + ")";
                     valCount++;
                 }
             }
@@ -347,28 +345,28 @@ namespace MakeCode
                 Rel(1) + Tab(2) + "/// <param name=\"info\">数据表实体</param>" +
                 Rel(1) + Tab(2) + "public static bool " + "Update" + type.TabName + "Info(" + type.TabName + "Info info)" +
                 Rel(1) + Tab(2) + "{");
-            for (int i = 0; i < tableName.Length; i++)
+            for (int i = 0; i < fieldName.Length; i++)
             {
                 if (i != mainIndex)
                 {
                     code.Append(Rel(1) +
-                                Tab(3) + tableType[i] + " " + tableName[i] + " = info." + codeName[i] + ";");
+                                Tab(3) + fieldType[i] + " " + fieldName[i] + " = info." + codeName[i] + ";");
                 }
             }
             #region 拼接SQL语句
             String sqlstr1 = "UPDATE " + type.TabName + " SET ";
             int valCount1 = 0;
 
-            for (int i = 0; i < tableName.Length; i++)
+            for (int i = 0; i < fieldName.Length; i++)
             {
                 if (valCount1 == 0 && i != mainIndex)
                 {
-                    sqlstr1 += tableName[i].Substring(1) + "=@" + tableName[i];
+                    sqlstr1 += fieldName[i].Substring(1) + "=@" + fieldName[i];
                     valCount1++;
                 }
                 else if (valCount1 > 0 && i != mainIndex)
                 {
-                    sqlstr1 += ", " + tableName[i].Substring(1) + "=@" + tableName[i];
+                    sqlstr1 += ", " + fieldName[i].Substring(1) + "=@" + fieldName[i];
                     valCount1++;
                 }
             }
@@ -377,16 +375,16 @@ namespace MakeCode
                   Tab(3) + "string sql=\"" + sqlstr1 + ";");
             string vals1 = "";
             valCount1 = 0;
-            for (int i = 0; i < tableName.Length; i++)
+            for (int i = 0; i < fieldName.Length; i++)
             {
                 if (valCount1 == 0 && i != mainIndex)
                 {
-                    vals1 += "new SqlParameter(\"@" + tableName[i] + "\"," + tableName[i] + ")";
+                    vals1 += "new SqlParameter(\"@" + fieldName[i] + "\"," + fieldName[i] + ")";
                     valCount1++;
                 }
                 else if (valCount1 > 0 && i != mainIndex)
                 {
-                    vals1 += ",new SqlParameter(\"@" + tableName[i] + "\"," + tableName[i] + ")";
+                    vals1 += ",new SqlParameter(\"@" + fieldName[i] + "\"," + fieldName[i] + ")";
                     valCount1++;
                 }
             }
@@ -441,22 +439,17 @@ namespace MakeCode
                        "\t/// 日期：" + DateTime.Now.ToString("yyyy年MM月dd日 hh:mm:ss") + Rel(1) +
                        "\t/// </summary>" + Rel(1));
 
-            string calssName = type.CalssName + Rel(1);
-            code.Append(Tab(1) + "public class " + calssName.Substring(0, 1) + calssName.Substring(1) + Tab(1) + "{" + Rel(1));
+            code.Append(Tab(1) + "public class " + type.CalssName + Rel(1) + Tab(1) + "{" + Rel(1));
             #region 属性片断
-            string[] tablename = new string[tables.Rows.Count];
-            string[] tableico = new string[tables.Rows.Count];
-            string[] codename = new string[tables.Rows.Count];
-            string[] tabletype = new string[tables.Rows.Count];
-            string[] chaname = new string[tables.Rows.Count];
+            string[] fieldName = new string[tables.Rows.Count];
+            string[] isPk = new string[tables.Rows.Count];
+            string[] fieldType = new string[tables.Rows.Count];
 
             for (int i = 0; i < tables.Rows.Count; i++)
             {
-                tablename[i] = tables.Rows[i].ItemArray[0].ToString();
-                tabletype[i] = tables.Rows[i].ItemArray[1].ToString();
-                codename[i] = tables.Rows[i].ItemArray[2].ToString();
-                chaname[i] = tables.Rows[i].ItemArray[3].ToString();
-                tableico[i] = tables.Rows[i].ItemArray[4].ToString();
+                fieldName[i] = tables.Rows[i].ItemArray[0].ToString();
+                fieldType[i] = tables.Rows[i].ItemArray[1].ToString();
+                isPk[i] = tables.Rows[i].ItemArray[4].ToString();
             }
 
             #endregion
@@ -464,9 +457,9 @@ namespace MakeCode
             #region 获取主键
             //主键
             int mainIndex = 0;
-            for (int i = 0; i < tableico.Length; i++)
+            for (int i = 0; i < isPk.Length; i++)
             {
-                if (tableico[i].Equals("是"))
+                if (isPk[i].Equals("是"))
                 {
                     mainIndex = i;
                     break;
@@ -496,15 +489,15 @@ namespace MakeCode
             #region 根据主键取得某一实体
             code.Append(Rel(2) + Tab(2) + "/// <summary>" +
            Rel(1) + Tab(2) + "/// 根据 主键 获取一个实体对象" +
-           Rel(1) + Tab(2) + "/// <param name=\"" + tablename[mainIndex].Replace("_", "") + "\">主键</param>" +
+           Rel(1) + Tab(2) + "/// <param name=\"" + fieldName[mainIndex].Replace("_", "") + "\">主键</param>" +
            Rel(1) + Tab(2) + "/// </summary>" +
 
 
-            Rel(1) + Tab(2) + "public static " + type.TabName + "Info Get" + type.TabName + "InfoById(" + tabletype[mainIndex] + " " + tablename[mainIndex].Replace("_", "") + ")" +
+            Rel(1) + Tab(2) + "public static " + type.TabName + "Info Get" + type.TabName + "InfoById(" + fieldType[mainIndex] + " " + fieldName[mainIndex].Replace("_", "") + ")" +
             Rel(1) + Tab(2) + "{" +
             Rel(1) + Tab(3) + "try" +
             Rel(1) + Tab(3) + "{" +
-            Rel(1) + Tab(4) + "return " + type.TabName + "DAL.Get" + type.TabName + "InfoById(" + tablename[mainIndex].Replace("_", "") + ");" +
+            Rel(1) + Tab(4) + "return " + type.TabName + "DAL.Get" + type.TabName + "InfoById(" + fieldName[mainIndex].Replace("_", "") + ");" +
             Rel(1) + Tab(3) + "}" +
             Rel(1) + Tab(3) + "catch" +
             Rel(1) + Tab(3) + "{" +
@@ -537,7 +530,7 @@ namespace MakeCode
             code.Append(Rel(2) + Tab(2) + "/// <summary>" +
                Rel(1) + Tab(2) + "/// 根据主键删除一个对象" +
                Rel(1) + Tab(2) + "/// </summary>" +
-               Rel(1) + Tab(2) + "/// <param name=\"" + tablename[mainIndex] + "\">主键</param>" +
+               Rel(1) + Tab(2) + "/// <param name=\"" + fieldName[mainIndex] + "\">主键</param>" +
                Rel(1) + Tab(2) + "/// <returns></returns>" +
 
                Rel(1) + Tab(2) + "public static bool " + "Delete" + type.TabName + "Info(" + type.TabName + "Info info)" +
@@ -605,8 +598,7 @@ namespace MakeCode
                         "\t/// 日期：" + DateTime.Now.ToString("yyyy年MM月dd日 hh:mm:ss") + Rel(1) +
                         "\t/// </summary>" + Rel(1));
 
-            string calssName = type.CalssName + Rel(1);
-            code.Append(Tab(1) + "public static class " + calssName.Substring(0, 1) + calssName.Substring(1) + Tab(1) + "{" + Rel(1));
+            code.Append(Tab(1) + "public static class " + type.CalssName + Rel(1) + Tab(1) + "{" + Rel(1));
 
 
             code.Append(Rel(1) + Tab(2) + "/// <summary>" +
