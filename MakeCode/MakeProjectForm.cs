@@ -152,7 +152,7 @@ namespace MakeCode
             System.Threading.Thread.Sleep(500);
             #region filse
 
-            string mdlfile = Rel(1) + "</ItemGroup>" + Rel(1) + "<Import Project=\"$(MSBuildBinPath)\\Microsoft.CSharp.targets\" />" + Rel(1)+
+            string csprojFootStr = Rel(1) + "</ItemGroup>" + Rel(1) + "<Import Project=\"$(MSBuildBinPath)\\Microsoft.CSharp.targets\" />" + Rel(1)+
                 "<!-- To modify your build process, add your task inside one of the targets below and uncomment it. "+ Rel(1)+
                      "     Other similar extension points exist, see Microsoft.Common.targets." + Rel(1) +
                      "<Target Name=\"BeforeBuild\">" + Rel(1) +
@@ -174,7 +174,7 @@ namespace MakeCode
                                             "<Reference Include=\"System.Xml\" />" + Rel(1) +
                                             "<Reference Include=\"System.Configuration\" />" + Rel(1) + "</ItemGroup>";
 
-            string userconstinfo = Rel(1) + "<ItemGroup>" + Rel(1) + "<Reference Include=\"System\" />" + Rel(1) +
+            string mdlConstantInfo = Rel(1) + "<ItemGroup>" + Rel(1) + "<Reference Include=\"System\" />" + Rel(1) +
                                           "<Reference Include=\"System.Data\" />" + Rel(1) +
                                           "<Reference Include=\"System.Xml\" />" + Rel(1) + "</ItemGroup>";
             progressBarMakeProject.PerformStep();
@@ -183,12 +183,12 @@ namespace MakeCode
             string dalComInfo = Rel(1) + "<ItemGroup>" + Rel(1) + "<Compile Include=\"Properties\\AssemblyInfo.cs\" />";
             string bllComInfo = Rel(1) + "<ItemGroup>" + Rel(1) + "<Compile Include=\"Properties\\AssemblyInfo.cs\" />";
             //dal引用model
-            string Comment = Rel(1) + "</ItemGroup>" + Rel(1) + "<ItemGroup>" + Rel(1) +
+            string dalRefInfo = Rel(1) + "</ItemGroup>" + Rel(1) + "<ItemGroup>" + Rel(1) +
                              "<ProjectReference Include=\"..\\" + txtFirstNameSpace.Text + "Model\\" + txtFirstNameSpace.Text + "Model.csproj\">" + Rel(1) +
                              "  <Project>{" + this.modguid.ToString().ToUpper() + "}</Project>" + Rel(1) +
                              "  <Name>" + txtFirstNameSpace.Text + "Model</Name>" + Rel(1) + "</ProjectReference>";
             //bll引用model和dal
-            string Comment2 = Rel(1) + "</ItemGroup>" + Rel(1) + "<ItemGroup>" + Rel(1) +
+            string bllRefInfo = Rel(1) + "</ItemGroup>" + Rel(1) + "<ItemGroup>" + Rel(1) +
                               "<ProjectReference Include=\"..\\" + txtFirstNameSpace.Text + "Model\\" + txtFirstNameSpace.Text + "Model.csproj\">" + Rel(1) +
                               "  <Project>{" + this.modguid.ToString().ToUpper() + "}</Project>" + Rel(1) +
                               "  <Name>" + txtFirstNameSpace.Text + "Model</Name>" + Rel(1) + "</ProjectReference>" + Rel(1) +
@@ -208,8 +208,7 @@ namespace MakeCode
                 //创建表
                 DataTable dataTable = new DataTable(table);
                 dataTable.Columns.Add("name");
-                DataColumn dc = new DataColumn("type");
-                dataTable.Columns.Add(dc);
+                dataTable.Columns.Add("type");
                 dataTable.Columns.Add("property");
                 dataTable.Columns.Add("reMark");
                 dataTable.Columns.Add("isPk");
@@ -329,9 +328,9 @@ namespace MakeCode
             StreamWriter swMdlCsFile = new StreamWriter(path + "\\" + txtSolution.Text + "\\" + myTypeDBManager.Firstnamespace + "Model\\" + myTypeDBManager.Firstnamespace + "Model.csproj", false, Encoding.Default);
             StringBuilder sbModelCSFile = new StringBuilder();
             sbModelCSFile.Append(GetProjectHeader(txtFirstNameSpace.Text + "Model").ToString().Replace("vprojguidone",modguid.ToString().ToUpper()));
-            sbModelCSFile.Append(userconstinfo);
+            sbModelCSFile.Append(mdlConstantInfo);
             sbModelCSFile.Append(mdlComInfo);
-            sbModelCSFile.Append(mdlfile);
+            sbModelCSFile.Append(csprojFootStr);
             swMdlCsFile.Write(sbModelCSFile.ToString());
             swMdlCsFile.Close();
             progressBarMakeProject.PerformStep();
@@ -342,8 +341,8 @@ namespace MakeCode
             sbDalCSFile.Append(GetProjectHeader(txtFirstNameSpace.Text + "DAL").ToString().Replace("vprojguidone",this.dalguid.ToString().ToUpper()));
             sbDalCSFile.Append(dalConstantInfo);
             sbDalCSFile.Append(dalComInfo);
-            sbDalCSFile.Append(Comment);
-            sbDalCSFile.Append(mdlfile);
+            sbDalCSFile.Append(dalRefInfo);
+            sbDalCSFile.Append(csprojFootStr);
             swDalCsFile.Write(sbDalCSFile.ToString());
             swDalCsFile.Close();
             //bll
@@ -352,8 +351,8 @@ namespace MakeCode
             sbBllCSFile.Append(GetProjectHeader(txtFirstNameSpace.Text + "BLL").ToString().Replace("vprojguidone",this.bllguid.ToString().ToUpper()));
             sbBllCSFile.Append(bllConstantInfo);
             sbBllCSFile.Append(bllComInfo);
-            sbBllCSFile.Append(Comment2);
-            sbBllCSFile.Append(mdlfile);
+            sbBllCSFile.Append(bllRefInfo);
+            sbBllCSFile.Append(csprojFootStr);
             swBllCsFile.Write(sbBllCSFile.ToString());
             swBllCsFile.Close();
             #endregion

@@ -114,8 +114,7 @@ namespace MakeCodeDAL
         public bool isFk(ServerInfo srvInfo,string dbname,string tabName,string colName)
         {
             bool ret = false;
-            ColumDAO columDAO = new ColumDAO();
-            string pkName = columDAO.GetPkColName(srvInfo,dbname,tabName);
+            string pkName = GetPkColName(srvInfo,dbname,tabName);
             if (pkName.Equals(colName))
             {
                 ret = true;

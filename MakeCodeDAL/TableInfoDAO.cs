@@ -41,7 +41,7 @@ namespace MakeCodeDAL
         /// <returns></returns>
         public List<TableInfo> GetAllTablesInfo(ServerInfo srvInfo, string dbName)
         {
-            List<TableInfo> tabInfos = null; ;
+            List<TableInfo> tabInfos = null;
             SqlDataReader reader = null;
             try
             {
